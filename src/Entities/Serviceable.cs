@@ -45,8 +45,8 @@ namespace torneTec.EIF.Datamanager.Exporter.A2L.GALRITEC.Entities
     }
 
     /// <summary>
-    /// The generator writes this value only from a valid argument set; with no arguments it stays
-    /// at the entity's initial value, not 0x001F.
+    /// The generator writes this value from a valid argument set; with no arguments it writes the
+    /// default 0x001F.
     /// </summary>
     [DataAccessorProvider]
     public IDataAccessor<ushort> dsswm_subinterrupt_number(System.Collections.IList args)

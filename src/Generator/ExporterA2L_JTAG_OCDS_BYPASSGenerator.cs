@@ -86,7 +86,7 @@ namespace torneTec.EIF.Datamanager.Exporter.A2L.GALRITEC.Generator
 
     /// <summary>
     /// Builds one entity. With a full 14-value argument list matching ParameterSets, every property
-    /// is set from args; otherwise only three defaults are written.
+    /// is set from args; otherwise the six non-type defaults are written.
     /// </summary>
     public IObjectBase Generate1(System.Collections.IList args)
     {
@@ -160,9 +160,11 @@ namespace torneTec.EIF.Datamanager.Exporter.A2L.GALRITEC.Generator
       }
       else
       {
-        // On an invalid or missing argument set, only these three keep non-type defaults (true,
-        // 1000, 3); every other property keeps whatever the generated entity starts with, so
-        // defaults such as subinterrupt number 0x001F are not applied here.
+        // On an invalid or missing argument set, the six non-type defaults are written; every
+        // other property keeps whatever the generated entity starts with.
+        datdsswm_subinterrupt_number.SetValue(newEntity, paramdsswm_subinterrupt_number);
+        datdsswm_subinterrupt_bits.SetValue(newEntity, paramdsswm_subinterrupt_bits);
+        datJTAGClockDivider.SetValue(newEntity, paramJTAGClockDivider);
         datEnabledMaxBusPriority.SetValue(newEntity, paramEnabledMaxBusPriority);
         datInitDelay.SetValue(newEntity, paramInitDelay);
         datInterruptPin.SetValue(newEntity, paramInterruptPin);
