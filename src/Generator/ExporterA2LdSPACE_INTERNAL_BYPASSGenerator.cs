@@ -77,22 +77,22 @@ namespace torneTec.EIF.Datamanager.Exporter.A2L.GALRITEC.Generator
             IObjectBase result = null;
             bool generateReady = false;
 
-            bool param0 = false;
-            UInt64 param1 = 0;
-            UInt64 param2 = 0;
-            string param3 = "";
-            string param4 = "";
+            bool paramEnabled = false;
+            UInt64 paramGalriTecIntSvcExtToolCfg = 0;
+            UInt64 paramGalriTecIntSvcIntModuleCfg = 0;
+            string paramECUApplication = "";
+            string paramSWModule = "";
 
             // A non-zero code means args does not match the single schema in ParameterSets; the
             // casts below are skipped so no cast exception is thrown.
             int errCode = ArgumentParser.CheckArgumentSchema(args, ParameterSets);
             if (errCode == 0)
             {
-                param0 = (bool)args[0];
-                param1 = (UInt64)args[1];
-                param2 = (UInt64)args[2];
-                param3 = (string)args[3];
-                param4 = (string)args[4];
+                paramEnabled = (bool)args[0];
+                paramGalriTecIntSvcExtToolCfg = (UInt64)args[1];
+                paramGalriTecIntSvcIntModuleCfg = (UInt64)args[2];
+                paramECUApplication = (string)args[3];
+                paramSWModule = (string)args[4];
                 generateReady = true;
             }
 
@@ -105,11 +105,11 @@ namespace torneTec.EIF.Datamanager.Exporter.A2L.GALRITEC.Generator
                 // Values are written in schema order: Enabled, tool configuration, module
                 // configuration, application name, SW module. For example args (true, 1, 2, "App",
                 // "Mod") sets Enabled to true and the tool configuration to 1.
-                datEnabled.SetValue(result, param0);
-                datGalriTecIntSvcExtToolCfg.SetValue(result, param1);
-                datGalriTecIntSvcIntModuleCfg.SetValue(result, param2);
-                datECUApplication.SetValue(result, param3);
-                datSWModule.SetValue(result, param4);
+                datEnabled.SetValue(result, paramEnabled);
+                datGalriTecIntSvcExtToolCfg.SetValue(result, paramGalriTecIntSvcExtToolCfg);
+                datGalriTecIntSvcIntModuleCfg.SetValue(result, paramGalriTecIntSvcIntModuleCfg);
+                datECUApplication.SetValue(result, paramECUApplication);
+                datSWModule.SetValue(result, paramSWModule);
             }
             return result;
         }
