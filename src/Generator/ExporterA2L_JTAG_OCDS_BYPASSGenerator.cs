@@ -97,7 +97,7 @@ namespace torneTec.EIF.Datamanager.Exporter.A2L.GALRITEC.Generator
       bool paramEnabled = false;
       UInt64 paramdsswm_toolram_0_start = 0;
       UInt64 paramdsswm_toolram_0_size = 0;
-      // These initial values act as defaults; 0x001F is 31, 0x3e8 is 1000 and 0x3 is 3.
+      // These initial values act as defaults.
       UInt16 paramdsswm_subinterrupt_number = 0x001F;
       UInt16 paramdsswm_subinterrupt_bits = 0x1;
       string paramTargetProcessorID = "";
